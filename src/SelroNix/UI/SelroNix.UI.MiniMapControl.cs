@@ -44,7 +44,7 @@ namespace SelroNix.UI
         IEnumerator wartingCreateObject(Transform transAdd,int stateMark)
         {
             yield return new WaitForEndOfFrame();
-            GameObject instanceObj=null;
+            GameObject instanceObj=Instantiate(ImageEnemy);
             instanceObj.transform.SetParent(groupTrans);
             instanceObj.transform.localScale = new Vector3(1, 1, 1);
             LinkPosition(transAdd, instanceObj.transform);

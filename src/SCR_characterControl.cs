@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class SCR_characterControl : MonoBehaviour {
+}
