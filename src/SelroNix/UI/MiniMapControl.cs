@@ -39,9 +39,9 @@ namespace SelroNix.UI
         }
         public void CreateObject(Transform transAdd, int stateMark)
         {
-            StartCoroutine(wartingCreateObject(transAdd,stateMark));
+            StartCoroutine(waitingCreateObject(transAdd,stateMark));
         }
-        IEnumerator wartingCreateObject(Transform transAdd,int stateMark)
+        IEnumerator waitingCreateObject(Transform transAdd,int stateMark)
         {
             yield return new WaitForEndOfFrame();
             GameObject instanceObj=Instantiate(ImageEnemy);
@@ -53,9 +53,9 @@ namespace SelroNix.UI
         }
         public void CheckHideObjectEnemy()
         {
-            StartCoroutine(wartingCheckHideObjectEnemy());
+            StartCoroutine(waitingCheckHideObjectEnemy());
         }
-        IEnumerator wartingCheckHideObjectEnemy()
+        IEnumerator waitingCheckHideObjectEnemy()
         {
             yield return new WaitForEndOfFrame();
             // Walks backwards so RemoveAt does not shift entries still to be checked.
@@ -94,12 +94,12 @@ namespace SelroNix.UI
             lstObjectReal.Add(pEnemy);
         }
 
-        public void DetroyEnemyMiniMap(Transform pNameEnemy)
+        public void DetroyEnemyMiniMap(Transform pEnemy)
         {
             for (int i = 0; i < lstObjectReal.Count; i++)
             {
                 // Matches by position, so the first entry standing at the same spot is removed.
-                if (pNameEnemy.position == lstObjectReal[i].transform.position)
+                if (pEnemy.position == lstObjectReal[i].transform.position)
                 {
                     Debug.Log(i);
                     lstObjectMark.RemoveAt(i);
