@@ -4,38 +4,38 @@ public class CountTimeSpawnBoss : MonoBehaviour {
 
     [SerializeField]
     float TimeSpawmBoss;
-    float coutimeBoss;
-    float countime;
+    float countTimeBoss;
+    float countTime;
     public SCR_enemySpawner Spawnboss;
     [SerializeField]
     Text m_text;
 	// Use this for initialization
 	void Start () {
-        coutimeBoss = TimeSpawmBoss;
-        m_text.text = coutimeBoss.ToString();
+        countTimeBoss = TimeSpawmBoss;
+        m_text.text = countTimeBoss.ToString();
     }
 	
 	// Update is called once per frame
 	void Update () {
-        countime += Time.deltaTime;
+        countTime += Time.deltaTime;
         // Ticks once per whole second of game time; the countdown is held while a boss fight is
         // on.
-        if (countime >= 1 && SCR_enemySpawner.fightingBoss==false)
+        if (countTime >= 1 && SCR_enemySpawner.fightingBoss==false)
         {
-            if (coutimeBoss > 0)
+            if (countTimeBoss > 0)
             {
-                coutimeBoss--;
-                countime = 0;
-                m_text.text = coutimeBoss.ToString();
+                countTimeBoss--;
+                countTime = 0;
+                m_text.text = countTimeBoss.ToString();
             }
             else
             {
                 // At zero the boss spawns and the count restarts, so TimeSpawmBoss 30 shows 30..0
                 // and spawns about 31 seconds in.
                 Spawnboss.Spawnboss();
-                coutimeBoss = TimeSpawmBoss;
-                countime = 0;
-                m_text.text = coutimeBoss.ToString();
+                countTimeBoss = TimeSpawmBoss;
+                countTime = 0;
+                m_text.text = countTimeBoss.ToString();
             }
         }
         if (SCR_enemySpawner.fightingBoss)
